@@ -1,5 +1,5 @@
 using Lanrorel.EventSystem;
-using Lanrorel.Utility.SerializableStructs;
+using static Lanrorel.Utility.SerializableStructs;
 using SmartLocalization;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -195,6 +195,7 @@ namespace Lanrorel.Utiliy
                             }
                         }
                     }
+                    o.damage = power;
                     anim.SetTrigger(attackTriggerID);
                     // The prefab needs at least two child ParticleSystems. The main module writes
                     // through to the system.

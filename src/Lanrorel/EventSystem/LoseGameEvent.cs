@@ -1,0 +1,9 @@
+namespace Lanrorel.EventSystem
+{
+    /// <summary>
+    /// A creep hit the microphone after its health was gone.
+    /// </summary>
+    public class LoseGameEvent
+    {
+    }
+}
