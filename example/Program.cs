@@ -44,8 +44,8 @@ namespace Example
                 case "press" when args.Length == 1 && Enum.TryParse(args[0], out KeyCode key):
                     Input.PressKey(key);
                     break;
-                case "axis" when args.Length == 2 && !float.IsNaN(numbers[1]):
-                    Input.SetAxis(args[0], numbers[1]);
+                case "axis" when args.Length >= 2 && !float.IsNaN(numbers[^1]):
+                    Input.SetAxis(string.Join(" ", args[..^1]), numbers[^1]);
                     break;
                 case "mouse" when args.Length == 2 && !numbers.Any(float.IsNaN):
                     Input.mousePosition = new Vector3(numbers[0], numbers[1], 0f);

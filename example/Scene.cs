@@ -102,7 +102,7 @@ namespace Example
             for (int i = 0; i < 2; i++)
             {
                 gameMaster.waves[i].wave = i;
-                gameMaster.waves[i].mobAmount = 2 + i;
+                gameMaster.waves[i].mobAmount = 3 - i;
             }
 
             var canvas = new GameObject("Canvas");
