@@ -32,7 +32,6 @@ namespace Example
         /// </summary>
         public Scene(bool gamepad)
         {
-            LayerMask.layerNames[0] = "Default";
             LayerMask.layerNames[8] = "Floor";
             new GameObject("EventSystem").AddComponent<EventSystem>();
 
