@@ -56,8 +56,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls the script's method of that name, if it has one. Like the engine, an exception is
-        /// logged and the frame goes on.
+        /// Calls the script's method of that name, if it has one.
         /// </summary>
         internal void Send(string message, params object[] args)
         {
@@ -67,14 +66,7 @@ namespace UnityEngine
                 method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 messages[key] = method;
             }
-            try
-            {
-                method?.Invoke(this, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
-            }
+            method?.Invoke(this, args);
         }
     }
 }
