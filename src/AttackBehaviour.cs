@@ -118,13 +118,14 @@ public class AttackBehaviour : MonoBehaviour
     }
 
     /// <summary>
-    /// attackPossible turns false as soon as this starts. With attackCooldown 1, the next attack
-    /// can come one second later.
+    /// attackPossible turns false as soon as this starts. With attackCooldown 1, the attack
+    /// animation ends and the next attack can come one second later.
     /// </summary>
     IEnumerator Cooldown()
     {
         attackPossible = false;
         yield return new WaitForSeconds(attackCooldown);
+        anim.SetBool(attackAnimationID, false);
         attackPossible = true;
         yield return null;
     }

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Lanrorel.Tests
 {
+    [Collection("Engine")]
     public class CreepTests
     {
         [Fact]

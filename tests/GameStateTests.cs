@@ -1,7 +1,17 @@
+using System;
+using System.Threading.Tasks;
+using Lanrorel.Core;
+using Lanrorel.EventSystem;
+using Lanrorel.Utiliy;
+using UnityEngine;
 using Xunit;
 
 namespace Lanrorel.Tests
 {
+    /// <summary>
+    /// Shares the one in-process engine with CreepTests, so the two never run at once.
+    /// </summary>
+    [Collection("Engine")]
     public class GameStateTests
     {
         [Fact]
@@ -43,6 +53,41 @@ namespace Lanrorel.Tests
             for (int i = 0; i < expected.Length; i++)
             {
                 Assert.Contains(expected[i], run.Status(i / 3 + 1));
+            }
+        }
+
+        [Fact]
+        public void ADestroyedMicrophoneInputNoLongerStartsRecording()
+        {
+            var microphone = new GameObject("Old scene's microphone");
+            AudioSource playback = microphone.AddComponent<AudioSource>();
+            microphone.AddComponent<MicrophoneInput>();
+            UnityEngine.Object.Destroy(microphone);
+            Engine.Run(1);
+
+            LanrorelEventSystem.Instance.Invoke(new EnterGameStateEvent(GameStateTypeEnum.Running));
+
+            Assert.Null(playback.clip);
+        }
+
+        [Fact]
+        public void EnteringRunningGivesUpOnAMicrophoneThatDeliversNoSamples()
+        {
+            var microphone = new GameObject("Refused microphone");
+            AudioSource playback = microphone.AddComponent<AudioSource>();
+            microphone.AddComponent<MicrophoneInput>();
+            Microphone.delivers = false;
+            try
+            {
+                Task entering = Task.Run(() => LanrorelEventSystem.Instance.Invoke(new EnterGameStateEvent(GameStateTypeEnum.Running)));
+
+                Assert.True(entering.Wait(TimeSpan.FromSeconds(10)));
+                Assert.True(playback.isPlaying);
+            }
+            finally
+            {
+                Microphone.delivers = true;
+                UnityEngine.Object.Destroy(microphone);
             }
         }
 

@@ -17,6 +17,11 @@ namespace UnityEngine
         public static float tone { get; set; }
 
         /// <summary>
+        /// False for a device that records but delivers no samples, such as one refused to the game.
+        /// </summary>
+        public static bool delivers { get; set; } = true;
+
+        /// <summary>
         /// Returns a clip that records what the microphone hears from now on.
         /// </summary>
         public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
@@ -29,11 +34,11 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The count of samples recorded, above 0 as soon as Start returns.
+        /// The count of samples recorded, above 0 as soon as Start returns if the device delivers.
         /// </summary>
         public static int GetPosition(string deviceName)
         {
-            return IsRecording(deviceName) ? 1 + (int)((Time.time - startTime) * recorded.frequency) : 0;
+            return IsRecording(deviceName) && delivers ? 1 + (int)((Time.time - startTime) * recorded.frequency) : 0;
         }
 
         /// <summary>

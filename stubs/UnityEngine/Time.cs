@@ -12,5 +12,16 @@ namespace UnityEngine
         /// Game time at the start of this frame.
         /// </summary>
         public static float time { get; internal set; }
+
+        private static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+
+        /// <summary>
+        /// Wall-clock seconds since the engine's time was first read; it runs on while a script
+        /// blocks a frame.
+        /// </summary>
+        public static float realtimeSinceStartup
+        {
+            get { return (float)clock.Elapsed.TotalSeconds; }
+        }
     }
 }

@@ -59,7 +59,7 @@ namespace Lanrorel.Core
                 instance = this;
                 DontDestroyOnLoad(this.gameObject);
                 CurrentGameState = GameStateTypeEnum.MainMenu;
-                CurrentPossibleInput = PossibleInputEnum.Movement;
+                CurrentPossibleInput = PossibleInputEnum.Menu;
                 audioSource = GetComponent<AudioSource>();
                 LanrorelEventSystem.Instance.AddEventListener<ChangeGameStateEvent>(OnChangeGameStateEvent);
                 LanrorelEventSystem.Instance.AddEventListener<EnterGameStateEvent>(OnEnterGameStateEvent);

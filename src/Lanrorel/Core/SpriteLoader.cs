@@ -9,7 +9,7 @@ namespace Lanrorel.Core
     /// </summary>
     public class SpriteLoader : MonoBehaviour
     {
-        public SpriteLoader Instance { get { return instance; } private set { instance = value; } }
+        public static SpriteLoader Instance { get { return instance; } private set { instance = value; } }
         private static SpriteLoader instance = null;
 
 

@@ -136,7 +136,7 @@ namespace Lanrorel.Creeps
 
             while (!IsGrounded)
             {
-                rigidbody.AddForce(Vector3.up);
+                rigidbody.AddForce(direction * force + Vector3.up * up);
                 CheckGroundStatus();
                 yield return new WaitForFixedUpdate();
             }

@@ -20,7 +20,7 @@ namespace Lanrorel.Utiliy
         void Awake()
         {
             // Subscribing in Awake means recording follows every state entered after this object
-            // wakes.
+            // wakes, until OnDestroy unsubscribes it.
             LanrorelEventSystem.Instance.AddEventListener<EnterGameStateEvent>(OnEnterGameStateEvent);
         }
 
@@ -40,8 +40,9 @@ namespace Lanrorel.Utiliy
             c = Microphone.Start(device, true, 300, 48000);
             GetComponent<AudioSource>().clip = c;
             // Blocks until the microphone has written its first samples, so playback starts on
-            // recorded audio.
-            while (!(Microphone.GetPosition(device) > 0)) { }
+            // recorded audio, but for at most a second, since a device may deliver none.
+            float giveUpTime = Time.realtimeSinceStartup + 1f;
+            while (!(Microphone.GetPosition(device) > 0) && Time.realtimeSinceStartup < giveUpTime) { }
             GetComponent<AudioSource>().Play();
         }
 
@@ -63,6 +64,11 @@ namespace Lanrorel.Utiliy
         public void StopRecording()
         {
             Microphone.End(device);
+        }
+
+        void OnDestroy()
+        {
+            LanrorelEventSystem.Instance.RemoveEventListener<EnterGameStateEvent>(OnEnterGameStateEvent);
         }
     }
 }
