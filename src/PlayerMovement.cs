@@ -92,10 +92,10 @@ public class PlayerMovement : MonoBehaviour
             playerToMouse.y = 0f;
 
             // Create a quaternion (rotation) based on looking down the vector from the player to the mouse.
-            Quaternion newRotatation = Quaternion.LookRotation(playerToMouse);
+            Quaternion newRotation = Quaternion.LookRotation(playerToMouse);
 
             // Set the player's rotation to this new rotation.
-            playerRigidbody.MoveRotation(newRotatation);
+            playerRigidbody.MoveRotation(newRotation);
         }
     }
 

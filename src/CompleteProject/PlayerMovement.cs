@@ -60,9 +60,9 @@ namespace CompleteProject
                 Vector3 playerToTarget = (transform.position + targetPoint) - transform.position;
                 playerToTarget.y = 0f;
 
-                Quaternion newRotatation = Quaternion.LookRotation(playerToTarget);
+                Quaternion newRotation = Quaternion.LookRotation(playerToTarget);
 
-                playerRigidbody.MoveRotation(newRotatation);
+                playerRigidbody.MoveRotation(newRotation);
             }
         }
     }

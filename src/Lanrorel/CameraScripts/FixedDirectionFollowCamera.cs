@@ -10,12 +10,12 @@ namespace Lanrorel.CameraScripts
         public float CameraAngle;
 
         Camera CameraComponent;
-        Vector3 localPostion;
+        Vector3 localPosition;
         // Use this for initialization
         void Start()
         {
             CameraComponent = GetComponent<Camera>();
-            localPostion = CameraComponent.transform.position - Target.transform.position;
+            localPosition = CameraComponent.transform.position - Target.transform.position;
         }
 
         // Update is called once per frame
@@ -23,7 +23,7 @@ namespace Lanrorel.CameraScripts
         {
             // Keeps the starting offset exactly, with no lag and no rotation, so the view
             // direction never changes as the target moves.
-            transform.position = Target.transform.position + localPostion;
+            transform.position = Target.transform.position + localPosition;
         }
     }
 }
