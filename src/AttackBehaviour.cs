@@ -46,19 +46,19 @@ public class AttackBehaviour : MonoBehaviour
     {
         // PlayerObject and CreepTarget must both be assigned before the first Update, since their
         // positions are read here.
-        Vector3 targetPos = PlayerObject.transform.position;
+        Vector3 playerPos = PlayerObject.transform.position;
         Vector3 selfPos = transform.position;
         Vector3 micPos = CreepTarget.transform.position;
         if (PlayerObject != null && !PlayerObject.GetComponent<Lanrorel.PlayerCharacter.CharacterStats>().IsDead)
         {
-            float dist = Vector3.Distance(targetPos, selfPos);
+            float dist = Vector3.Distance(playerPos, selfPos);
 
             // Outside aggroRadius the chase ends, and Creep.Update steers the creep back to its
             // own target.
             if (dist <= aggroRadius)
             {
                 IsPursuingPlayer = true;
-                nav.SetDestination(targetPos);
+                nav.SetDestination(playerPos);
 
                 // Only attacks on the player play attackClip; attacks on CreepTarget are silent.
                 if (dist <= attackRange && attackPossible)

@@ -20,10 +20,10 @@ public class CameraFollow : MonoBehaviour
 	/// </summary>
 	void FixedUpdate ()
 	{
-		// Create a postion the camera is aiming for based on the offset from the player.
-		Vector3 cameraLag = target.position + offset;
+		// Create a position the camera is aiming for based on the offset from the player.
+		Vector3 aimedPosition = target.position + offset;
 
 		// Smoothly interpolate between the camera's current position and its target position.
-		transform.position = Vector3.Lerp (transform.position, cameraLag, smoothing * Time.deltaTime);
+		transform.position = Vector3.Lerp (transform.position, aimedPosition, smoothing * Time.deltaTime);
 	}
 }
