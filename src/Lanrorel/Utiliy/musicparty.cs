@@ -127,82 +127,82 @@ namespace Lanrorel.Utiliy
                         strong = true;
                     }
                 }
-                PitchEnum index = PitchEnum.empty;
+                PitchEnum pitch = PitchEnum.empty;
                 switch (indexOfHighPitch)
                 {
                     case -1: 
-                        index = PitchEnum.empty;
+                        pitch = PitchEnum.empty;
                         break;
                     case 0:
-                        index = PitchEnum.c;
+                        pitch = PitchEnum.c;
                         break;
                     case 1:
-                        index = PitchEnum.cis;
+                        pitch = PitchEnum.cis;
                         break;
                     case 2:
-                        index = PitchEnum.d;
+                        pitch = PitchEnum.d;
                         break;
                     case 3:
-                        index = PitchEnum.dis;
+                        pitch = PitchEnum.dis;
                         break;
                     case 4:
-                        index = PitchEnum.e;
+                        pitch = PitchEnum.e;
                         break;
                     case 5:
-                        index = PitchEnum.f;
+                        pitch = PitchEnum.f;
                         break;
                     case 6:
-                        index = PitchEnum.fis;
+                        pitch = PitchEnum.fis;
                         break;
                     case 7:
-                        index = PitchEnum.g;
+                        pitch = PitchEnum.g;
                         break;
                     case 8:
-                        index = PitchEnum.gis;
+                        pitch = PitchEnum.gis;
                         break;
                     case 9:
-                        index = PitchEnum.a;
+                        pitch = PitchEnum.a;
                         break;
                     case 10:
-                        index = PitchEnum.ais;
+                        pitch = PitchEnum.ais;
                         break;
                     case 11:
-                        index = PitchEnum.h;
+                        pitch = PitchEnum.h;
                         break;
                 }
                 // strong means at least one note passed the threshold. Dead players never fire.
                 if(strong && !player.GetComponent<CharacterStats>().IsDead)
                 {
-                    Quaternion q = Quaternion.LookRotation(player.transform.forward, Vector3.up);
-                    Vector3 s = player.transform.position + player.transform.forward;
+                    Quaternion rotation = Quaternion.LookRotation(player.transform.forward, Vector3.up);
+                    Vector3 spawnPosition = player.transform.position + player.transform.forward;
                     // Spawns one unit in front of the player at a fixed height.
-                    s.y = 1.5f;
-                    Projectile o = Instantiate(particleprefab, s, q);
-                    o.direction = o.transform.forward;
-                    Color c = Color.black;
+                    spawnPosition.y = 1.5f;
+                    Projectile projectile = Instantiate(particleprefab, spawnPosition, rotation);
+                    projectile.direction = projectile.transform.forward;
+                    Color color = Color.black;
                     // Black and 5 are kept when no table entry matches.
                     int power = 5;
-                    if (index != PitchEnum.empty)
+                    if (pitch != PitchEnum.empty)
                     {
                         // Reads twelve entries, so pitchAttackValues needs at least twelve. A
                         // later match overrides an earlier one.
                         for(int i = 0; i < 12; i++)
                         {
-                            if(pitchAttackValues[i].Pitch == index)
+                            if(pitchAttackValues[i].Pitch == pitch)
                             {
-                                c = pitchAttackValues[i].Color;
+                                color = pitchAttackValues[i].Color;
                                 power = pitchAttackValues[i].integer;
                             }
                         }
                     }
-                    o.damage = power;
+                    projectile.damage = power;
                     anim.SetTrigger(attackTriggerID);
                     // The prefab needs at least two child ParticleSystems. The main module writes
                     // through to the system.
-                    var main = o.GetComponentsInChildren<ParticleSystem>()[1].main;
-                    main.startColor = c;
+                    var main = projectile.GetComponentsInChildren<ParticleSystem>()[1].main;
+                    main.startColor = color;
                     // Activated only after its colour is set.
-                    o.gameObject.SetActive(true);
+                    projectile.gameObject.SetActive(true);
                 }
 
             }
