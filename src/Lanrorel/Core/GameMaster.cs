@@ -66,7 +66,7 @@ namespace Lanrorel.Core
                 LanrorelEventSystem.Instance.AddEventListener<LeaveGameStateEvent>(OnLeaveGameStateEvent);
                 LanrorelEventSystem.Instance.AddEventListener<WaveClearedEvent>(OnWaveClearedEvent);
                 LanrorelEventSystem.Instance.AddEventListener<LoseGameEvent>(OnLoseGameEvent);
-                UnityEngine.EventSystems.EventSystem.current.GetComponent<UnityEngine.EventSystems.EventSystem>().SetSelectedGameObject(null);
+                UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null);
             }
             else if (instance != this)
             {
@@ -79,7 +79,7 @@ namespace Lanrorel.Core
         {
             // Deselects every frame, so no UI element keeps focus for keyboard or gamepad
             // navigation.
-            UnityEngine.EventSystems.EventSystem.current.GetComponent<UnityEngine.EventSystems.EventSystem>().SetSelectedGameObject(null);
+            UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null);
             if (CurrentGameState == GameStateTypeEnum.Running || CurrentGameState == GameStateTypeEnum.CraftingMenu)
             {
                 // deltaTime advances only while Running or CraftingMenu; in every other state it
@@ -119,7 +119,6 @@ namespace Lanrorel.Core
         /// </summary>
         public void OnChangeGameStateEvent(ChangeGameStateEvent evt)
         {
-            GameStateTypeEnum nextGameState = evt.nextGameState;
             GameStateTypeEnum prevGameState = CurrentGameState;
             CurrentGameState = GameStateTypeEnum.InTransition;
             LanrorelEventSystem.Instance.Invoke(new LeaveGameStateEvent(prevGameState, evt.nextGameState));

@@ -115,13 +115,11 @@ namespace Lanrorel.Utiliy
                 }
                 bool strong = false;
                 int indexOfHighPitch = -1;
-                float a = 0;
                 // Ends holding the highest-numbered note above the threshold, not the loudest.
                 for (int i = 0;i < 12; i++)
                 {
                     if (pitches[i] > volumeThreshold)
                     {
-                        a = Mathf.Max(a,pitches[i]);
                         indexOfHighPitch = i;
                         wasQuiet = false;
                         strong = true;
